@@ -1,0 +1,123 @@
+// The menu screens played through the host, each test from a first run. The engine stand-in is
+// static, so the tests run one at a time.
+using System;
+using System.IO;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class MenuScreensTests {
+    readonly StringWriter output = new StringWriter();
+
+    public MenuScreensTests() {
+        PlayerPrefs.DeleteAll();
+        Console.SetOut(output);
+        Console.SetError(TextWriter.Null);
+    }
+
+    static bool OnScreen(string name) {
+        return GameObject.Find(name).guiTexture.GetScreenRect().y >= 0f;
+    }
+
+    static float CameraX() {
+        return GameObject.FindWithTag("MainCamera").transform.position.x;
+    }
+
+    int Count(string line) {
+        return Regex.Matches(output.ToString(), "^" + line + "$", RegexOptions.Multiline).Count;
+    }
+
+    [Fact]
+    public void MenuShowsItsAdsAndPlayGoesThroughLoadingToVehicleSel() {
+        Host.Open("Menu");
+        Host.Wait(2f);
+        Assert.Equal(1, Count("ShowAd MENU"));
+        Assert.Equal(1, Count("ShowPopupAd MENU"));
+        Host.Tap("PlayButton");
+        Host.Wait(1f);
+        Assert.Equal("VehicleSel", Application.loadedLevelName);
+        Assert.Contains("scene Loading\nscene VehicleSel\n", output.ToString());
+    }
+
+    [Fact]
+    public void SettingsBringsThePanelAndCameraInAndHomeSendsThemBack() {
+        Host.Open("Menu");
+        Host.Wait(2f);
+        Assert.True(OnScreen("PlayButton"));
+        Assert.False(OnScreen("Home"));
+        Host.Tap("Settings");
+        Host.Wait(1.5f);
+        Assert.True(OnScreen("Home") && OnScreen("Sound") && OnScreen("mGames_Sett"));
+        Assert.False(OnScreen("PlayButton") || OnScreen("Settings") || OnScreen("mGames"));
+        Assert.InRange(CameraX(), 4f, 4.5f);
+        Host.Tap("Home");
+        Host.Wait(2f);
+        Assert.True(OnScreen("PlayButton") && OnScreen("Settings") && OnScreen("mGames"));
+        Assert.False(OnScreen("Home") || OnScreen("Sound") || OnScreen("mGames_Sett"));
+        Assert.InRange(CameraX(), 0.5f, 1f);
+        Assert.Equal("Menu", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void BothMoreGamesButtonsShowMoreGames() {
+        Host.Open("Menu");
+        Host.Wait(2f);
+        Host.Tap("mGames");
+        Host.Wait(0.5f);
+        Assert.Equal(1, Count("ShowMoreGames"));
+        Host.Tap("Settings");
+        Host.Wait(1.5f);
+        Host.Tap("mGames_Sett");
+        Host.Wait(0.5f);
+        Assert.Equal(2, Count("ShowMoreGames"));
+    }
+
+    [Fact]
+    public void LoadingOpensLevelToGoOnceItIsStreamed() {
+        Loading.LevelToGo = "VehicleSel";
+        Host.Open("Loading");
+        Assert.Equal("Loading", Application.loadedLevelName);
+        Host.Wait(0.2f);
+        Assert.Equal("VehicleSel", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void SettingsSceneSharesShowsMoreGamesAndGoesHome() {
+        Host.Open("Settings");
+        Host.Wait(2f);
+        Host.Tap("Share");
+        Assert.Equal(1, Count("Share"));
+        Host.Tap("mGames");
+        Assert.Equal(1, Count("ShowMoreGames"));
+        Host.Tap("Home");
+        Assert.Equal("Menu", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void SoundStartsOnAndEachTapTogglesIt() {
+        Host.Open("Settings");
+        Host.Wait(2f);
+        GUITexture sound = GameObject.Find("Sound").guiTexture;
+        Assert.Equal(1f, AudioListener.volume);
+        Assert.Equal("SoundOn", sound.texture.name);
+        Host.Tap("Sound");
+        Assert.Equal(0f, AudioListener.volume);
+        Assert.Equal("SoundOff", sound.texture.name);
+        Assert.Equal("Off", PlayerPrefs.GetString("Sound"));
+        Host.Tap("Sound");
+        Assert.Equal(1f, AudioListener.volume);
+        Assert.Equal("SoundOn", sound.texture.name);
+        Assert.Equal("On", PlayerPrefs.GetString("Sound"));
+    }
+
+    [Fact]
+    public void ALaterRunKeepsTheStoredSoundChoice() {
+        PlayerPrefs.SetInt("OneTimeSoundCheck", 1);
+        PlayerPrefs.SetString("Sound", "Off");
+        Host.Open("Settings");
+        Assert.Equal(0f, AudioListener.volume);
+        Assert.Equal("SoundOff", GameObject.Find("Sound").guiTexture.texture.name);
+    }
+}
