@@ -114,8 +114,9 @@ public class MenuScreensTests {
 
     [Fact]
     public void ALaterRunKeepsTheStoredSoundChoice() {
-        PlayerPrefs.SetInt("OneTimeSoundCheck", 1);
-        PlayerPrefs.SetString("Sound", "Off");
+        Host.Open("Settings");
+        Host.Wait(2f);
+        Host.Tap("Sound");
         Host.Open("Settings");
         Assert.Equal(0f, AudioListener.volume);
         Assert.Equal("SoundOff", GameObject.Find("Sound").guiTexture.texture.name);
