@@ -47,7 +47,7 @@ namespace UnityEngine {
             }
             Each("Update");
             foreach (Call call in calls.ToArray()) {
-                if (call.frame < frameCount && Time.time >= call.due && calls.Contains(call)) {
+                if (call.frame < frameCount && Time.time >= call.due) {
                     if (call.routine != null) {
                         Step(call);
                     }
