@@ -79,9 +79,9 @@ public class iTween : MonoBehaviour {
             transform.localScale = from + new Vector3(to.x * wobble, to.y * wobble, to.z * wobble);
         }
         else {
-            // The spring ease overshoots the target and settles back: 0 at the start, exactly 1 at the end.
-            float s = t >= 1f ? 1f : 1f - MathF.Pow(1f - t, 3f) * MathF.Cos(t * MathF.PI * 2.5f);
-            Vector3 position = from + new Vector3((to.x - from.x) * s, (to.y - from.y) * s, (to.z - from.z) * s);
+            // The spring ease overshoots the target and settles back onto it.
+            float s = 1f - MathF.Pow(1f - t, 3f) * MathF.Cos(t * MathF.PI * 2.5f);
+            Vector3 position = t >= 1f ? to : from + new Vector3((to.x - from.x) * s, (to.y - from.y) * s, (to.z - from.z) * s);
             if (local) {
                 transform.localPosition = position;
             }
