@@ -32,8 +32,8 @@ public static class Host {
         }
     }
 
-    // Starts a scene as the player does, or the editor with that scene open.
-    public static void Open(string scene) {
+    // The scenes of the build.
+    static Host() {
         Scene("Menu", MenuScene);
         Scene("Loading", () => Camera<Loading>().BG = Picture("BG", 0f, 0f));
         Scene("LevelSelection", LevelSelectionScene);
@@ -45,6 +45,10 @@ public static class Host {
         // Their scripts are not part of this code.
         Scene("VehicleSel", () => { });
         Scene("Store", () => { });
+    }
+
+    // Starts a scene as the player does, or the editor with that scene open.
+    public static void Open(string scene) {
         Time.timeScale = 1f;
         Application.LoadLevel(scene);
         Engine.Frame();

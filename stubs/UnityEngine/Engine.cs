@@ -134,11 +134,12 @@ namespace UnityEngine {
 
         // Takes effect at the start of the next frame. Names match the build's scenes whatever their case.
         public static void LoadLevel(string name) {
-            if (Engine.SceneName(name) == null) {
+            string scene = Engine.SceneName(name);
+            if (scene == null) {
                 Debug.LogError("Level '" + name + "' couldn't be loaded because it is not in the build");
                 return;
             }
-            Engine.pending = Engine.SceneName(name);
+            Engine.pending = scene;
         }
 
         public static float GetStreamProgressForLevel(string levelName) {
