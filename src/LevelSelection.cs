@@ -51,6 +51,8 @@ public class LevelSelection : MonoBehaviour {
     }
 
     void ShowAd() {
+        IntegerAdsManager.Instance.ShowAd(GameState.MENU);
+        IntegerAdsManager.Instance.ShowPopupAd(GameState.MENU);
     }
 
     // Update is called once per frame

@@ -121,4 +121,58 @@ public class MenuScreensTests {
         Assert.Equal(0f, AudioListener.volume);
         Assert.Equal("SoundOff", GameObject.Find("Sound").guiTexture.texture.name);
     }
+
+    [Fact]
+    public void LevelSelectionOpensAnUnlockedLevelThroughLoadingAndALockedOneInStore() {
+        Host.Open("LevelSelection");
+        Host.Wait(2f);
+        Assert.Equal(1, PlayerPrefs.GetInt("TotalUnlockedlevels"));
+        Assert.Equal(1, Count("ShowAd MENU"));
+        Assert.Equal(1, Count("ShowPopupAd MENU"));
+        Host.Tap("Level1");
+        Host.Wait(1f);
+        Assert.Equal("Level1", Application.loadedLevelName);
+        Assert.Contains("scene Loading\nscene Level1\n", output.ToString());
+        Assert.Equal(1, PlayerPrefs.GetInt("Level"));
+        Host.Open("LevelSelection");
+        Host.Wait(2f);
+        Host.Tap("Level2");
+        Host.Wait(0.1f);
+        Assert.Equal("Store", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void OnlyTheUnlockedLevelsLoseTheirLocks() {
+        PlayerPrefs.SetInt("TotalUnlockedlevels", 2);
+        Host.Open("LevelSelection");
+        Assert.False(GameObject.Find("LevelLock1").guiTexture.enabled || GameObject.Find("LevelLock2").guiTexture.enabled);
+        Assert.True(GameObject.Find("LevelLock3").guiTexture.enabled && GameObject.Find("LevelLock15").guiTexture.enabled);
+    }
+
+    [Fact]
+    public void LevelSelectionIgnoresTapsWhileMoreGamesShow() {
+        Host.Open("LevelSelection");
+        Host.Wait(2f);
+        IntegerAdsManager.Instance.IsMoreGamesShowing = true;
+        try {
+            Host.Tap("Level1");
+            Host.Tap("Level2");
+            Host.Tap("HomeBtn");
+            Host.Wait(0.5f);
+        }
+        finally {
+            IntegerAdsManager.Instance.IsMoreGamesShowing = false;
+        }
+        Assert.Equal("LevelSelection", Application.loadedLevelName);
+        Assert.Equal(0, PlayerPrefs.GetInt("Level"));
+    }
+
+    [Fact]
+    public void LevelSelectionHomeOpensTheMenu() {
+        Host.Open("LevelSelection");
+        Host.Wait(2f);
+        Host.Tap("HomeBtn");
+        Host.Wait(0.1f);
+        Assert.Equal("Menu", Application.loadedLevelName);
+    }
 }
