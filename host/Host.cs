@@ -196,6 +196,12 @@ public static class Host {
         player.AddComponent<Rigidbody>();
         GameManager game = player.AddComponent<GameManager>();
         player.AddComponent<TimeManager>();
+        // The riding controls; their script sizes nothing, so they get a size here.
+        CycleControls controls = player.AddComponent<CycleControls>();
+        controls.Controls = new[] { Picture("Brake", 0.03f, 0.05f), Picture("Pedal", 0.85f, 0.05f) };
+        foreach (GUITexture control in controls.Controls) {
+            control.pixelInset = new Rect(0f, 0f, 120f, 120f);
+        }
         game.TargetSale = level;
         game.LCAudio = new AudioClip { name = "LCAudio" };
         game.JackDress = Place("JackDress", 0f, 0f).AddComponent<Renderer>();
