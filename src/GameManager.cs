@@ -287,9 +287,12 @@ public class GameManager : MonoBehaviour
 		this.TaskText.fontSize = Mathf.RoundToInt((float)Screen.width * 0.03f);
 		this.AlertText.fontSize = Mathf.RoundToInt((float)Screen.width * 0.025f);
 		// Only level 1 has the help overlay and start button, so HelpBG is looked up only here.
-		// Update hides it on any tap while on level 1.
+		// Update hides it on any tap while on level 1. "HelpShowing" stops TimeManager's countdown
+		// while the overlay is up, so it is "true" only then.
+		PlayerPrefs.SetString("HelpShowing", "false");
 		if (this.CurrentLevel == 1)
 		{
+			PlayerPrefs.SetString("HelpShowing", "true");
 			this.HelpBG = GameObject.Find("Help").guiTexture;
 			this.StartBtn = GameObject.Find("Start").guiTexture;
 			this.GuiTextureSizer(this.HelpBG, 1280f, 800f);
@@ -323,6 +326,7 @@ public class GameManager : MonoBehaviour
 			if (this.CurrentLevel == 1)
 			{
 				this.HelpBG.enabled = false;
+				PlayerPrefs.SetString("HelpShowing", "false");
 			}
 			// Pausing is accepted only while time is running and no end screen has been reached,
 			// so a second tap during the slide-in or after the level ends does nothing.
@@ -538,6 +542,10 @@ public class GameManager : MonoBehaviour
 			{
 				IntegerAdsManager.Instance.ShowMoreGames();
 			}
+			if (this.LFmGames.GetScreenRect().Contains(Input.mousePosition) && this.LFParent.activeInHierarchy)
+			{
+				IntegerAdsManager.Instance.ShowMoreGames();
+			}
 		}
 		// LevelCompleted makes this block run once. The money is added to TotalMoney and the next
 		// level is unlocked here, before the delayed LevelComplet call.
@@ -552,8 +560,9 @@ public class GameManager : MonoBehaviour
 			base.rigidbody.velocity = new Vector3(0f, 0f, 0f);
 			base.Invoke("LevelComplet", 2f);
 			// A level is unlocked only when the player is replaying the highest unlocked level or
-			// a later one, so beating an earlier level does not raise the count again.
-			if (this.CurrentLevel >= PlayerPrefs.GetInt("TotalUnlockedlevels"))
+			// a later one, so beating an earlier level does not raise the count again. The count
+			// stays within the 15 levels.
+			if (this.CurrentLevel >= PlayerPrefs.GetInt("TotalUnlockedlevels") && this.CurrentLevel < 15)
 			{
 				PlayerPrefs.SetInt("TotalUnlockedlevels", PlayerPrefs.GetInt("TotalUnlockedlevels") + 1);
 			}

@@ -40,8 +40,8 @@ public class LevelSelection : MonoBehaviour {
             GuiTextureSizer(LevelLock[i], 52, 52);
         }
 
-        // Hides the lock icon on every unlocked level; the rest stay visible. This assumes the
-        // stored count never goes above LevelLock.Length.
+        // Hides the lock icon on every unlocked level; the rest stay visible. GameManager keeps the
+        // stored count within the 15 levels.
         for (int i = 0; i < PlayerPrefs.GetInt("TotalUnlockedlevels") ; i++) {
             LevelLock[i].enabled = false;
         }

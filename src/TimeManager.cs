@@ -92,6 +92,17 @@ public class TimeManager : MonoBehaviour {
                 // and each call subtracts again.
                 guiTime -= Time.deltaTime / 2;
 
+                // The timer is clamped at zero before it is shown, and frozen, so the text stops at
+                // 00:00.
+                if (guiTime <= 0) {
+
+                    countDownSeconds = 0;
+                    restSeconds = 0;
+                    guiTime = 0;
+                    timerfalse = true;
+                    PlayerPrefs.SetInt("Attack", 0);
+                }
+
                 // countDownSeconds stays 0, so restSeconds is minus guiTime. Abs below makes the
                 // display positive.
                 restSeconds = countDownSeconds - guiTime;
@@ -109,16 +120,6 @@ public class TimeManager : MonoBehaviour {
 
                 GUI.skin.label.fontSize = 18;
                 TimerText.text = text;
-
-                // The timer is clamped at zero and frozen, so the text stops at 00:00.
-                if (guiTime <= 0) {
-
-                    countDownSeconds = 0;
-                    restSeconds = 0;
-                    guiTime = 0;
-                    timerfalse = true;
-                    PlayerPrefs.SetInt("Attack", 0);
-                }
             }
         }
         // This check is outside the timerfalse guard, so LevelFail is sent on every GUI call once
