@@ -1,21 +1,8 @@
-// The menu screens played through the host, each test from a first run. The engine stand-in is
-// static, so the tests run one at a time.
-using System;
-using System.IO;
-using System.Text.RegularExpressions;
+// The menu screens played through the host.
 using UnityEngine;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-public class MenuScreensTests {
-    readonly StringWriter output = new StringWriter();
-
-    public MenuScreensTests() {
-        PlayerPrefs.DeleteAll();
-        Console.SetOut(output);
-        Console.SetError(TextWriter.Null);
-    }
+public class MenuScreensTests : HostTests {
 
     static bool OnScreen(string name) {
         return GameObject.Find(name).guiTexture.GetScreenRect().y >= 0f;
@@ -23,10 +10,6 @@ public class MenuScreensTests {
 
     static float CameraX() {
         return GameObject.FindWithTag("MainCamera").transform.position.x;
-    }
-
-    int Count(string line) {
-        return Regex.Matches(output.ToString(), "^" + line + "$", RegexOptions.Multiline).Count;
     }
 
     [Fact]
