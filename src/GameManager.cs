@@ -416,7 +416,8 @@ public class GameManager : MonoBehaviour
 			if (this.PResume.GetScreenRect().Contains(Input.mousePosition) && this.PParent.activeInHierarchy)
 			{
 				// Time has to run again before the slide-out tweens are started, or they would not
-				// move.
+				// move. A pause still on its way from the slide-in is called off.
+				base.CancelInvoke("CallThePause");
 				Time.timeScale = 1f;
 				this.inGameHUD.SetActive(true);
 				iTween.MoveTo(this.PHome.gameObject, iTween.Hash(new object[]

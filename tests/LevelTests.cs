@@ -77,6 +77,11 @@ public class LevelTests : HostTests {
         Assert.Equal(1f, Time.timeScale);
         Assert.True(Shown("TimerText"));
         Host.Wait(0.5f);
+        // A resume before the panel is in keeps time running.
+        Host.Tap("PauseHUD");
+        Host.Tap("PResume");
+        Host.Wait(1f);
+        Assert.Equal(1f, Time.timeScale);
         Pause();
         Host.Tap("PRestart");
         Assert.Equal(2, Count("scene Level2"));

@@ -116,6 +116,10 @@ namespace UnityEngine {
             Engine.calls.Add(new Engine.Call { owner = this, method = methodName, due = Time.time + time, repeat = repeatRate, frame = Engine.frameCount });
         }
 
+        public void CancelInvoke(string methodName) {
+            Engine.calls.RemoveAll(call => call.owner == this && call.method == methodName);
+        }
+
         public void StartCoroutine(string methodName) {
             Engine.Step(new Engine.Call { owner = this, routine = (IEnumerator)GetType().GetMethod(methodName, anyMethod).Invoke(this, null) });
         }
