@@ -17,6 +17,7 @@ public class Loading : MonoBehaviour {
     // Use this for initialization
     void Start() {
 
+        loadNow = false;
         GuiTextureSizer(BG, 1280, 800);         
         StartCoroutine("loadLevel");
     }
