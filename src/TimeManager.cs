@@ -39,8 +39,7 @@ public class TimeManager : MonoBehaviour {
 
     }
     /// <summary>
-    /// The limit is in units of the OnGUI countdown below, which removes half of deltaTime per
-    /// call. Level 15 is shorter than level 14, and unknown levels get 320.
+    /// The limit is in seconds. Level 15 is shorter than level 14, and unknown levels get 320.
     /// </summary>
     public static void ResetTimer() {
         startTime = Time.time;
@@ -88,9 +87,10 @@ public class TimeManager : MonoBehaviour {
             // Calculate how many seconds have passed.
 
             if (PlayerPrefs.GetString("HelpShowing") != "true") {
-                // Stops while the help screen is shown. OnGUI can run more than once per frame,
-                // and each call subtracts again.
-                guiTime -= Time.deltaTime / 2;
+                // Stops while the help screen is shown. OnGUI runs once for each GUI event, so
+                // time is taken off at the repaint alone, once a frame.
+                if (Event.current.type == EventType.Repaint)
+                    guiTime -= Time.deltaTime;
 
                 // The timer is clamped at zero before it is shown, and frozen, so the text stops at
                 // 00:00.

@@ -60,7 +60,9 @@ namespace UnityEngine {
                     }
                 }
             }
+            Event.current = new Event { type = EventType.Layout };
             Each("OnGUI");
+            Event.current = new Event { type = EventType.Repaint };
             Each("OnGUI");
             Input.down = false;
             Input.up = false;

@@ -39,6 +39,14 @@ namespace UnityEngine {
         public int fontSize;
     }
 
+    public enum EventType { Layout, Repaint }
+
+    // The GUI event that OnGUI is called for.
+    public class Event {
+        public static Event current;
+        public EventType type;
+    }
+
     public class Font : Object {
     }
 
