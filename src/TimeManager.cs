@@ -107,7 +107,9 @@ public class TimeManager : MonoBehaviour {
                 // display positive.
                 restSeconds = countDownSeconds - guiTime;
 
-                if (restSeconds == 60) {
+                // roundedRestSeconds still holds the last call's value, so this runs once, as the
+                // display leaves 01:00.
+                if (restSeconds > -60 && roundedRestSeconds == -60) {
                     print("One Minute Left");
                 }
                 roundedRestSeconds = Mathf.CeilToInt(restSeconds);
