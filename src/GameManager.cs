@@ -147,17 +147,13 @@ public class GameManager : MonoBehaviour
 		}
 		this.JackDress.material = this.JacKDressMat[PlayerPrefs.GetInt("SelectedCycle") - 1];
 		this.JackCap.material = this.JackCapMat[PlayerPrefs.GetInt("SelectedCycle") - 1];
-		GameObject[] bodyParts = this.BodyParts;
-		for (int i = 0; i < bodyParts.Length; i++)
+		for (int i = 0; i < this.BodyParts.Length; i++)
 		{
-			GameObject gameObject = bodyParts[i];
-			gameObject.SetActive(false);
+			this.BodyParts[i].SetActive(false);
 		}
-		GameObject[] frontParts = this.FrontParts;
-		for (int j = 0; j < frontParts.Length; j++)
+		for (int j = 0; j < this.FrontParts.Length; j++)
 		{
-			GameObject gameObject2 = frontParts[j];
-			gameObject2.SetActive(false);
+			this.FrontParts[j].SetActive(false);
 		}
 		this.FrontParts[PlayerPrefs.GetInt("SelectedCycle") - 1].SetActive(true);
 		this.BodyParts[PlayerPrefs.GetInt("SelectedCycle") - 1].SetActive(true);
@@ -601,9 +597,9 @@ public class GameManager : MonoBehaviour
 		}
 		if (this.FreezNow.enabled)
 		{
-			Color color2 = this.FreezNow.color;
-			color2.a = this.alpha;
-			this.FreezNow.color = color2;
+			Color color = this.FreezNow.color;
+			color.a = this.alpha;
+			this.FreezNow.color = color;
 			if (!this.increment)
 			{
 				this.alpha -= 0.5f * Time.deltaTime;
@@ -623,9 +619,9 @@ public class GameManager : MonoBehaviour
 		}
 		if (this.CoolingDown.enabled)
 		{
-			Color color3 = this.CoolingDown.color;
-			color3.a = this.alpha;
-			this.CoolingDown.color = color3;
+			Color color = this.CoolingDown.color;
+			color.a = this.alpha;
+			this.CoolingDown.color = color;
 			if (!this.increment)
 			{
 				this.alpha -= 0.5f * Time.deltaTime;
@@ -841,12 +837,10 @@ public class GameManager : MonoBehaviour
 
 	private void AssignCurrentLevel()
 	{
-		string loadedLevelName = Application.loadedLevelName;
 		// Scene names are expected to be five characters followed by the level number; for a scene
 		// named with a five-character prefix and then "12", the level is 12. A shorter or
 		// non-numeric name makes Substring or int.Parse throw, and Start stops there.
-		string text = loadedLevelName.Substring(5);
-		this.CurrentLevel = int.Parse(text);
+		this.CurrentLevel = int.Parse(Application.loadedLevelName.Substring(5));
 		// The current level is saved so other scenes can read it.
 		PlayerPrefs.SetInt("Level", this.CurrentLevel);
 		UnityEngine.Debug.Log("Cur Level Is _" + this.CurrentLevel);
