@@ -274,14 +274,14 @@ public class GameManager : MonoBehaviour
 		this.PParent.SetActive(false);
 		this.LCParent.SetActive(false);
 		this.LFParent.SetActive(false);
-		this.LCMoney.fontSize = Mathf.RoundToInt((float)Screen.width * 0.04f);
-		this.LCTotalSales.fontSize = Mathf.RoundToInt((float)Screen.width * 0.04f);
-		this.LFMoney.fontSize = Mathf.RoundToInt((float)Screen.width * 0.04f);
-		this.LFTotalSales.fontSize = Mathf.RoundToInt((float)Screen.width * 0.04f);
-		this.SalesText.fontSize = Mathf.RoundToInt((float)Screen.width * 0.03f);
-		this.ColdLevelText.fontSize = Mathf.RoundToInt((float)Screen.width * 0.03f);
-		this.TaskText.fontSize = Mathf.RoundToInt((float)Screen.width * 0.03f);
-		this.AlertText.fontSize = Mathf.RoundToInt((float)Screen.width * 0.025f);
+		this.LCMoney.fontSize = Mathf.RoundToInt(Screen.width * 0.04f);
+		this.LCTotalSales.fontSize = Mathf.RoundToInt(Screen.width * 0.04f);
+		this.LFMoney.fontSize = Mathf.RoundToInt(Screen.width * 0.04f);
+		this.LFTotalSales.fontSize = Mathf.RoundToInt(Screen.width * 0.04f);
+		this.SalesText.fontSize = Mathf.RoundToInt(Screen.width * 0.03f);
+		this.ColdLevelText.fontSize = Mathf.RoundToInt(Screen.width * 0.03f);
+		this.TaskText.fontSize = Mathf.RoundToInt(Screen.width * 0.03f);
+		this.AlertText.fontSize = Mathf.RoundToInt(Screen.width * 0.025f);
 		// Only level 1 has the help overlay and start button, so HelpBG is looked up only here.
 		// Update hides it on any tap while on level 1. "HelpShowing" stops TimeManager's countdown
 		// while the overlay is up, so it is "true" only then.
@@ -302,7 +302,7 @@ public class GameManager : MonoBehaviour
 		Rect pixelInset = this.CoolBar.pixelInset;
 		// ColdLevel runs from 100 down to 0, so the bar shrinks linearly; at ColdLevel 40 and a
 		// 540-pixel max width the bar is 216 pixels wide.
-		pixelInset.width = this.ColdBarMaxWidth * (float)this.ColdLevel / 100f;
+		pixelInset.width = this.ColdBarMaxWidth * this.ColdLevel / 100f;
 		this.CoolBar.pixelInset = pixelInset;
 		this.ColdLevelText.text = this.ColdLevel + "%";
 		this.SalesText.text = this.SalesFinihed.ToString() + "/" + this.TargetSale.ToString();
@@ -586,11 +586,11 @@ public class GameManager : MonoBehaviour
 			{
 				this.alpha += 0.5f * Time.deltaTime;
 			}
-			if ((double)this.alpha > 0.8)
+			if (this.alpha > 0.8)
 			{
 				this.increment = false;
 			}
-			if ((double)this.alpha < 0.5)
+			if (this.alpha < 0.5)
 			{
 				this.increment = true;
 			}
@@ -608,11 +608,11 @@ public class GameManager : MonoBehaviour
 			{
 				this.alpha += 0.5f * Time.deltaTime;
 			}
-			if ((double)this.alpha > 1.0)
+			if (this.alpha > 1.0)
 			{
 				this.increment = false;
 			}
-			if ((double)this.alpha < 0.3)
+			if (this.alpha < 0.3)
 			{
 				this.increment = true;
 			}
@@ -630,11 +630,11 @@ public class GameManager : MonoBehaviour
 			{
 				this.alpha += 0.5f * Time.deltaTime;
 			}
-			if ((double)this.alpha > 1.0)
+			if (this.alpha > 1.0)
 			{
 				this.increment = false;
 			}
-			if ((double)this.alpha < 0.3)
+			if (this.alpha < 0.3)
 			{
 				this.increment = true;
 			}
@@ -671,7 +671,7 @@ public class GameManager : MonoBehaviour
 		// Sizes are authored against a 1280x800 layout and scaled per axis to the current screen;
 		// for example, a 360-wide bar on a 1920-wide screen gets 360/1280*1920 = 540 pixels. The
 		// inset origin is always reset to 0,0.
-		guitextureName.pixelInset = new Rect(0f, 0f, (float)Screen.width * (textureWidth / this.buildTexPageWidth), (float)Screen.height * (textureHeight / this.buildTexPageHeight));
+		guitextureName.pixelInset = new Rect(0f, 0f, Screen.width * (textureWidth / this.buildTexPageWidth), Screen.height * (textureHeight / this.buildTexPageHeight));
 	}
 
 	private void LevelComplet()
