@@ -168,10 +168,10 @@ public class GameManager : MonoBehaviour
 		this.GuiTextureSizer(this.TimerBG, 168f, 56f);
 		this.GuiTextureSizer(this.DollerBG, 144f, 76f);
 		this.GuiTextureSizer(this.beach2, 186f, 80f);
-		this.inGameHUD = GameObject.Find("inGame").gameObject;
+		this.inGameHUD = GameObject.Find("inGame");
 		this.FreezNow = GameObject.Find("FreezNow").guiTexture;
 		this.CoolingDown = GameObject.Find("CoolingDown").guiTexture;
-		this.PParent = GameObject.Find("PParent").gameObject;
+		this.PParent = GameObject.Find("PParent");
 		this.PBG = GameObject.Find("PBG").guiTexture;
 		this.PHome = GameObject.Find("PHome").guiTexture;
 		this.PHome.transform.position = new Vector3(0.43f, -0.4f, -205.6f);
@@ -190,7 +190,7 @@ public class GameManager : MonoBehaviour
 		this.GuiTextureSizer(this.PRestart, 218f, 84f);
 		this.GuiTextureSizer(this.PMgames, 218f, 84f);
 		this.GuiTextureSizer(this.PSound, 218f, 84f);
-		this.LCParent = GameObject.Find("LCParent").gameObject;
+		this.LCParent = GameObject.Find("LCParent");
 		this.LCNext = GameObject.Find("LCNext").guiTexture;
 		this.LCNext.transform.position = new Vector3(0.35f, -0.51f, -202.6f);
 		this.LCBG = GameObject.Find("LCBG").guiTexture;
@@ -211,7 +211,7 @@ public class GameManager : MonoBehaviour
 		this.GuiTextureSizer(this.LCStore, 82f, 87f);
 		this.GuiTextureSizer(this.LCmGames, 82f, 87f);
 		this.GuiTextureSizer(this.LCShare, 82f, 87f);
-		this.LFParent = GameObject.Find("LFParent").gameObject;
+		this.LFParent = GameObject.Find("LFParent");
 		this.LFRetry = GameObject.Find("LFRetry").guiTexture;
 		this.LFRetry.transform.position = new Vector3(0.4f, -0.4f, -205.6f);
 		this.LFBG = GameObject.Find("LFBG").guiTexture;
