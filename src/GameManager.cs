@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class GameManager : MonoBehaviour
@@ -298,7 +297,7 @@ public class GameManager : MonoBehaviour
 
 	private void Update()
 	{
-		UnityEngine.Debug.Log(Time.timeScale);
+		Debug.Log(Time.timeScale);
 		Rect pixelInset = this.CoolBar.pixelInset;
 		// ColdLevel runs from 100 down to 0, so the bar shrinks linearly; at ColdLevel 40 and a
 		// 540-pixel max width the bar is 216 pixels wide.
@@ -517,12 +516,12 @@ public class GameManager : MonoBehaviour
 			}
 			if (this.LFRetry.GetScreenRect().Contains(Input.mousePosition) && this.LFParent.activeInHierarchy)
 			{
-				UnityEngine.Debug.Log("Retry");
+				Debug.Log("Retry");
 				Application.LoadLevel(Application.loadedLevelName);
 			}
 			if (this.LCShare.GetScreenRect().Contains(Input.mousePosition) && this.LCParent.activeInHierarchy)
 			{
-				MonoBehaviour.print("share");
+				print("share");
 				IntegerAdsManager.Instance.Share();
 			}
 			if (this.LCNext.GetScreenRect().Contains(Input.mousePosition) && this.LCParent.activeInHierarchy)
@@ -750,12 +749,12 @@ public class GameManager : MonoBehaviour
 	private void ForRatingPopup()
 	{
 		IntegerAdsManager.Instance.ShowRatePopup();
-		MonoBehaviour.print("rate pop up come");
+		print("rate pop up come");
 	}
 
 	private void ShowLCAd()
 	{
-		MonoBehaviour.print("lc add");
+		print("lc add");
 		IntegerAdsManager.Instance.ShowAd(GameState.LEVEL_COMPLETE);
 		IntegerAdsManager.Instance.ShowPopupAd(GameState.LEVEL_COMPLETE);
 		// A rating prompt is shown only after levels 2, 4, 6 and 8, shortly after the ads.
@@ -767,7 +766,7 @@ public class GameManager : MonoBehaviour
 
 	private void ShowLFAd()
 	{
-		MonoBehaviour.print("lf add");
+		print("lf add");
 		IntegerAdsManager.Instance.ShowAd(GameState.LEVEL_FAIL);
 		IntegerAdsManager.Instance.ShowPopupAd(GameState.LEVEL_FAIL);
 	}
@@ -843,6 +842,6 @@ public class GameManager : MonoBehaviour
 		this.CurrentLevel = int.Parse(Application.loadedLevelName.Substring(5));
 		// The current level is saved so other scenes can read it.
 		PlayerPrefs.SetInt("Level", this.CurrentLevel);
-		UnityEngine.Debug.Log("Cur Level Is _" + this.CurrentLevel);
+		Debug.Log("Cur Level Is _" + this.CurrentLevel);
 	}
 }
