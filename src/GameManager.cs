@@ -267,9 +267,9 @@ public class GameManager : MonoBehaviour
 		this.ColdBarMaxWidth = this.CoolBar.pixelInset.width;
 		this.GuiTextureSizer(this.CoolBarFrame, 416f, 68f);
 		this.GuiTextureSizer(this.FreezNow, 568f, 52f);
-		this.GuiTextureSizer(this.CoolingDown, 412.80002f, 89.6f);
+		this.GuiTextureSizer(this.CoolingDown, 412.8f, 89.6f);
 		// This overrides the LFRetry size set earlier in Start, so only this size takes effect.
-		this.GuiTextureSizer(this.LFRetry, 204.8f, 67.200005f);
+		this.GuiTextureSizer(this.LFRetry, 204.8f, 67.2f);
 		this.PParent.SetActive(false);
 		this.LCParent.SetActive(false);
 		this.LFParent.SetActive(false);
