@@ -38,11 +38,11 @@ public class SoundOnOff : MonoBehaviour {
         // Any value other than exactly "On", including an empty one, counts as muted.
         if (PlayerPrefs.GetString("Sound") != "On") {
             AudioListener.volume = 0f;
-            transform.guiTexture.guiTexture.texture = OffTexture;
+            transform.guiTexture.texture = OffTexture;
         }
         else {
             AudioListener.volume = 1f;
-            transform.guiTexture.guiTexture.texture = onTexture;
+            transform.guiTexture.texture = onTexture;
         }
     }
 
@@ -51,7 +51,7 @@ public class SoundOnOff : MonoBehaviour {
         // Flips the stored state, the texture and the volume together, so they never disagree.
         if (PlayerPrefs.GetString("Sound") != "On") {
 
-            transform.guiTexture.guiTexture.texture = onTexture;
+            transform.guiTexture.texture = onTexture;
             Debug.Log("On");
             PlayerPrefs.SetString("Sound", "On");
             AudioListener.volume = 1f;
@@ -59,7 +59,7 @@ public class SoundOnOff : MonoBehaviour {
         else {
             AudioListener.volume = 0f;
 
-            transform.guiTexture.guiTexture.texture = OffTexture;
+            transform.guiTexture.texture = OffTexture;
             PlayerPrefs.SetString("Sound", "Off");
             Debug.Log("Off");
         }
